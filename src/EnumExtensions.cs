@@ -14,7 +14,6 @@ namespace ViperExceptions
             where TAttribute : Attribute
         {
             var type = value.GetType();
-            Enum.GetName(type, value);
             return type
                 .GetCustomAttributes(false)
                 .OfType<TAttribute>()
