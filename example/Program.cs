@@ -7,8 +7,7 @@ namespace Example
     [ErrorCodeDeclaration(FacilityType = ViperException.Facilities.Driver)]
     public enum DriverError
     {
-        [Description("The device did not answer")] NoAnswer = 12,
-        [Description("The port is closed")] PortClosed = 13
+        [Description("The device did not answer")] NoAnswer = 12
     }
 
     public static class Program
